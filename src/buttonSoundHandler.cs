@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Plays button and toggle sounds and flips the music and sound settings on the options screen.
+/// Plays button and toggle sounds and flips the music, sound and night theme settings on the options
+/// screen.
 /// </summary>
 public class buttonSoundHandler : MonoBehaviour {
 
@@ -73,8 +74,10 @@ public class buttonSoundHandler : MonoBehaviour {
                 break;
 
             case 3:
-                // Here only the labels are refreshed from the current settings; the theme itself
-                // is not changed in this method.
+                // The night theme flips as music and sounds do, then every label is rewritten in
+                // the new theme's colours.
+                PlayerPrefsManager.SetNightThemeStatus();
+                PreferencesGetter.isNightThemeOn = !PreferencesGetter.isNightThemeOn;
                 FindObjectOfType<Options_UI_textSetter>().setTextMusicStatus();
                 FindObjectOfType<Options_UI_textSetter>().setTextNightThemeStatus();
                 FindObjectOfType<Options_UI_textSetter>().setTextSoundsStatus();

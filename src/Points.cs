@@ -1,0 +1,4 @@
+public class Points {
+
+    public static int gamePoints;
+}
