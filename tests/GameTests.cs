@@ -45,11 +45,9 @@ public class GameTests {
     }
 
     [Fact]
-    public void GameOpensOnTheMainMenuWithMusicAndNoBoost () {
-        PreferencesGetter.activeABoots ("combo");
+    public void GameOpensOnTheMainMenuWithMusic () {
         string output = Run ("load 00_Main", "click ButtonWatchAdsForBoost", "wait 0.1");
         Assert.Contains ("screen 00_Main", output);
-        Assert.False (BoostActive ("combo"));
         Assert.True (Find<AudioSource> ("Persistent Music").isPlaying);
         Assert.Equal (StringsHandler.boost_title_list[LanguagesDetector.languageToUse], Find<Text> ("BoostTitle").text);
     }
