@@ -81,10 +81,6 @@ public static class Program {
         Engine.Frame ();
     }
 
-    static GameObject Find (string name) {
-        return GameObject.Find (name);
-    }
-
     static GameObject Make (string name, GameObject parent = null, bool active = true) {
         GameObject o = new GameObject (name);
         if (parent) {
@@ -152,14 +148,14 @@ public static class Program {
         camera.AddComponent<Technicolor> ();
         camera.AddComponent<WhiteBalance> ();
         camera.AddComponent<VintageFast> ().Filter = Vintage.InstragramFilter.Aden;
-        if (!Find ("Persistent Music")) {
+        if (!GameObject.Find ("Persistent Music")) {
             GameObject music = Make ("Persistent Music");
             music.AddComponent<AudioSource> ();
             music.AddComponent<MusicManager> ().levelMusicCangeArray = new[] { Clip ("music") };
         }
         animationUIController_menu menu = Add<animationUIController_menu> ("AnimationUIHandler");
-        menu.levelManager = Find ("LevelManager");
-        menu.fadePanel = Find ("FadePanel");
+        menu.levelManager = GameObject.Find ("LevelManager");
+        menu.fadePanel = GameObject.Find ("FadePanel");
         menu.timeChangeLevel = 0.5f;
         menu.logo = Animated ("Logo");
         menu.playBT = MakeButton ("ButtonPlay", null, () => menu.AnimateOutUI ("01a_Play")).gameObject;
@@ -206,8 +202,8 @@ public static class Program {
         Common ();
         animationUIController_options options = Add<animationUIController_options> ("AnimationUIHandler");
         options.conteiner = Animated ("Conteiner");
-        options.fadePanel = Find ("FadePanel");
-        options.levelManager = Find ("LevelManager");
+        options.fadePanel = GameObject.Find ("FadePanel");
+        options.levelManager = GameObject.Find ("LevelManager");
         options.timeChangeLevel = 0.5f;
         return options;
     }
@@ -237,8 +233,8 @@ public static class Program {
         Common ();
         animationUIController_stats stats = Add<animationUIController_stats> ("AnimationUIHandler");
         stats.conteiner = Animated ("Conteiner");
-        stats.fadePanel = Find ("FadePanel");
-        stats.levelManager = Find ("LevelManager");
+        stats.fadePanel = GameObject.Find ("FadePanel");
+        stats.levelManager = GameObject.Find ("LevelManager");
         stats.timeChangeLevel = 0.5f;
         MakeButton ("ButtonBack", stats.conteiner, () => stats.AnimateOutUI ("00_Main"));
     }
@@ -246,8 +242,8 @@ public static class Program {
     static void Tutorial01 () {
         Common ();
         animationUIController_tutorial01 tutorial = Add<animationUIController_tutorial01> ("AnimationUIHandler");
-        tutorial.levelManager = Find ("LevelManager");
-        tutorial.fadePanel = Find ("FadePanel");
+        tutorial.levelManager = GameObject.Find ("LevelManager");
+        tutorial.fadePanel = GameObject.Find ("FadePanel");
         tutorial.messageTXT = Animated ("Message");
         tutorial.messageTXT.AddComponent<Text> ();
         tutorial.sprites_button_primary = Sprites (4);
@@ -259,8 +255,8 @@ public static class Program {
     static void Tutorial07 () {
         Common ();
         animationUIController_tutorial07 tutorial = Add<animationUIController_tutorial07> ("AnimationUIHandler");
-        tutorial.levelManager = Find ("LevelManager");
-        tutorial.fadePanel = Find ("FadePanel");
+        tutorial.levelManager = GameObject.Find ("LevelManager");
+        tutorial.fadePanel = GameObject.Find ("FadePanel");
         tutorial.messageTXT = Animated ("Message");
         tutorial.messageTXT.AddComponent<Text> ();
         tutorial.sprites_button_primary = Sprites (4);
@@ -274,7 +270,7 @@ public static class Program {
     static void Lose () {
         Common ();
         animationUIController_lose lose = Add<animationUIController_lose> ("AnimationUIHandler");
-        lose.levelManager = Find ("LevelManager");
+        lose.levelManager = GameObject.Find ("LevelManager");
         lose.container = Animated ("Container");
         lose.cup = Animated ("Cup", lose.container);
         lose.gameOverTXT = Add<Text> ("GameOver", lose.container);
