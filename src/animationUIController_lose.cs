@@ -45,9 +45,8 @@ public class animationUIController_lose : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        // backPressed lets Escape start only one exit, so the load is not scheduled twice.
+        // backPressed lets Escape or a button start only one exit, so the load is not scheduled twice.
         if (!backPressed && Input.GetKeyDown(KeyCode.Escape)) {
-            backPressed = true;
             MenuGame();
         }
     }
@@ -112,6 +111,10 @@ public class animationUIController_lose : MonoBehaviour {
     }
     //BUTTONS
     public void NewGame() {
+        if (backPressed) {
+            return;
+        }
+        backPressed = true;
         container.GetComponent<Animator>().SetTrigger("conteiner_out");
         fadePanel.GetComponent<Animator>().SetTrigger("fade_out");
         // The scene loads only after timeToLoadNewScene, giving the out animations time to play.
@@ -119,6 +122,10 @@ public class animationUIController_lose : MonoBehaviour {
     }
 
     public void MenuGame() {
+        if (backPressed) {
+            return;
+        }
+        backPressed = true;
         fadePanel.GetComponent<Animator>().SetTrigger("fade_out");
         container.GetComponent<Animator>().SetTrigger("conteiner_out");
         Invoke("LoadMenu", timeToLoadNewScene);

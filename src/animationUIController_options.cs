@@ -24,6 +24,10 @@ public class animationUIController_options : MonoBehaviour {
     }
     public void AnimateOutUI(string sceneToCall)
     {
+        if (backPressed) {
+            return;
+        }
+        backPressed = true;
         SetSceneToLoad(sceneToCall);
 
         fadePanel.GetComponent<Animator>().SetTrigger("fade_out");
@@ -59,13 +63,12 @@ public class animationUIController_options : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Back leaves credits for options and every other screen for the main menu; backPressed
-		// keeps it to one exit.
+		// keeps Escape and the buttons to one exit.
 		if(!backPressed && Input.GetKeyDown(KeyCode.Escape)) {
             string sceneToCall = "00_Main";
             if (Application.loadedLevelName.Equals("01d_Credits")) {
                 sceneToCall = "01b_Options";
             } 
-            backPressed = true;
             AnimateOutUI(sceneToCall);
         }
 	}

@@ -70,7 +70,7 @@ public class GameTests {
 
     [Fact]
     public void OptionsAndCreditsGoBackOncePerEscape () {
-        Assert.Contains ("conteiner_out2", Run ("click ButtonOptions", "wait 0.5", "click ButtonCredits"));
+        Assert.Contains ("conteiner_out2", Run ("click ButtonOptions", "wait 0.5", "click ButtonCredits", "key escape"));
         Run ("wait 0.5");
         Assert.Equal ("01d_Credits", Application.loadedLevelName);
         Assert.Equal (1, Count (Run ("key escape", "key escape"), "conteiner_out2"));
@@ -195,7 +195,7 @@ public class GameTests {
         Assert.Equal ("00_Main", Application.loadedLevelName);
 
         Lose (50, 4);
-        Assert.Contains ("conteiner_out", Run ("wait 1", "click ButtonNewGame", "wait 0.5"));
+        Assert.Equal (1, Count (Run ("wait 1", "click ButtonNewGame", "key escape", "click ButtonMenu", "wait 0.5"), "conteiner_out"));
         Assert.Equal ("01a_Play", Application.loadedLevelName);
     }
 
