@@ -22,12 +22,12 @@ namespace Colorful {
         public float Clamp = 0.05f;
 
         protected override void OnRenderImage(RenderTexture source, RenderTexture destination) {
-            if(this.Strength == 0.0 || (double)this.Clamp == 0.0) {
-                Graphics.Blit((Texture)source, destination);
+            if(this.Strength == 0f || this.Clamp == 0f) {
+                Graphics.Blit(source, destination);
                 return;
             }
-            this.Material.SetVector("_Params", new Vector4(this.Strength, this.Clamp, (float)(1.0 / ((double)source.width * 1.0)), (float)(1.0 / ((double)source.height * 1.0))));
-            Graphics.Blit((Texture)source, destination, this.Material, (int)this.Mode);
+            this.Material.SetVector("_Params", new Vector4(this.Strength, this.Clamp, 1f / source.width, 1f / source.height));
+            Graphics.Blit(source, destination, this.Material, (int)this.Mode);
         }
     }
 }

@@ -17,9 +17,9 @@ namespace Colorful {
 
         protected override void OnRenderImage(RenderTexture source, RenderTexture destination) {
             this.Material.SetFloat("_Exposure", 8f - this.Exposure);
-            this.Material.SetVector("_Balance", (Vector3.one - this.Balance));
+            this.Material.SetVector("_Balance", Vector3.one - this.Balance);
             this.Material.SetFloat("_Amount", this.Amount);
-            Graphics.Blit((Texture)source, destination, this.Material);
+            Graphics.Blit(source, destination, this.Material);
         }
     }
 }

@@ -5,9 +5,6 @@ namespace Colorful {
     [UnityEngine.ExecuteInEditMode]
     [UnityEngine.AddComponentMenu("Colorful FX/Color Correction/Vintage (Fast)")]
     public class VintageFast : LookupFilter3D {
-        //
-        // Fields
-        //
         public Vintage.InstragramFilter Filter;
 
         protected Vintage.InstragramFilter m_CurrentFilter;
@@ -18,9 +15,7 @@ namespace Colorful {
                 if(this.Filter == Vintage.InstragramFilter.Off) {
                     this.LookupTexture = null;
                 } else {
-                    Texture2D ts = Resources.Load<Texture2D>("InstagramFast/" + this.Filter.ToString());
-
-                    this.LookupTexture = ts;
+                    this.LookupTexture = Resources.Load<Texture2D>("InstagramFast/" + this.Filter.ToString());
                 }
             }
             base.OnRenderImage(source, destination);

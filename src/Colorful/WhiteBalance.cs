@@ -27,7 +27,7 @@ namespace Colorful {
 
         protected override void OnRenderImage(RenderTexture source, RenderTexture destination) {
             this.Material.SetColor("_White", this.White);
-            Graphics.Blit((Texture)source, destination, this.Material, (int)this.Mode);
+            Graphics.Blit(source, destination, this.Material, (int)this.Mode);
         }
     }
 }
