@@ -89,7 +89,7 @@ public class animationUIController_lose : MonoBehaviour {
             textPoints.color = GameStatus.defaultColor[indexColor];
         }
 
-        textPoints.text = (Points.gamePoints.ToString() + " " + StringsHandler.points_list[LanguagesDetector.languageToUse]);
+        textPoints.text = Points.gamePoints.ToString() + " " + StringsHandler.points_list[LanguagesDetector.languageToUse];
         targetTXT.color = GameStatus.pointsColor[indexColor];
         targetTXT.text = GameStatus.target.ToString();
     }

@@ -32,8 +32,7 @@ public class animationUIController_tutorial01 : MonoBehaviour {
 
         messageTXT.GetComponent<Text>().color = GameStatus.defaultColor[indexColor];
 
-        Button bActived = startBT.GetComponent<Button>();
-        SetButtonUI(bActived);
+        SetButtonUI(startBT.GetComponent<Button>());
     }
 
     /*Metodos de gets e sets*/
@@ -62,8 +61,7 @@ public class animationUIController_tutorial01 : MonoBehaviour {
     /// uses 2 and 3, so the array needs at least four entries.
     /// </summary>
     public void SetButtonUI(Button bt) {
-        SpriteState spriteState;
-        spriteState = new SpriteState();
+        SpriteState spriteState = new SpriteState();
         int button_level_index = indexColor;
         if(indexColor==1) {
             button_level_index = 2;

@@ -31,8 +31,7 @@ public class animationUIController_tutorial07 : MonoBehaviour {
 
         messageTXT.GetComponent<Text>().color = GameStatus.defaultColor[indexColor];
 
-        Button bActived = startBT.GetComponent<Button>();
-        SetButtonUI(bActived);
+        SetButtonUI(startBT.GetComponent<Button>());
    }
 
     /*Metodos de gets e sets*/
@@ -82,8 +81,7 @@ public class animationUIController_tutorial07 : MonoBehaviour {
     /// Same pairing as the first tutorial: night uses sprites 0 and 1, day uses 2 and 3.
     /// </summary>
     public void SetButtonUI(Button bt) {
-        SpriteState spriteState;
-        spriteState = new SpriteState();
+        SpriteState spriteState = new SpriteState();
         int button_level_index = indexColor;
         if (indexColor == 1) {
             button_level_index = 2;

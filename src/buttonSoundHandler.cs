@@ -65,7 +65,7 @@ public class buttonSoundHandler : MonoBehaviour {
                 PlayerPrefsManager.SetSoundStatus();
                 PreferencesGetter.isSoundsOn = !PreferencesGetter.isSoundsOn;
                 if (PreferencesGetter.isSoundsOn) {
-                    button.GetComponentInChildren<Text>().text = StringsHandler.bt_on_list[LanguagesDetector.languageToUse]; ;
+                    button.GetComponentInChildren<Text>().text = StringsHandler.bt_on_list[LanguagesDetector.languageToUse];
                     button.GetComponentInChildren<Text>().color = GameStatus.correctSequenceColor[indexColor];
                 } else {
                     button.GetComponentInChildren<Text>().text = StringsHandler.bt_off_list[LanguagesDetector.languageToUse];
